@@ -1,0 +1,68 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class controll : MonoBehaviour
+{
+	private Transform thisTransform;
+
+	public int stepCount;
+
+	public int laneChoice;
+
+	public controll()
+	{
+	}
+
+	public void Start()
+	{
+		thisTransform = transform;
+		stepCount = 0;
+	}
+
+	public void Update()
+	{
+		// Runs only for the first 14 frames after Start, so the total shift is bounded: 14 steps
+		// of 1 on x, or 14 steps of 2 or 0.5 on z.
+		if (stepCount < 14)
+		{
+			// Lane 1 moves toward negative z, lane 2 toward positive z, lanes 3 and 4 move along
+			// x; any other value moves nothing but still uses up a step.
+			int num = laneChoice;
+			if (num == 1)
+			{
+				float num2 = thisTransform.position.z - (float)2;
+				Vector3 position = thisTransform.position;
+				float z = (position.z = num2);
+				Vector3 vector = (thisTransform.position = position);
+			}
+			else if (num == 2)
+			{
+				float num3 = thisTransform.position.z + 0.5f;
+				Vector3 position2 = thisTransform.position;
+				float z2 = (position2.z = num3);
+				Vector3 vector2 = (thisTransform.position = position2);
+			}
+			else if (num == 3)
+			{
+				// Stops at x = -14, the same side limit the bots use, so the object stays inside
+				// the lanes.
+				if (!(thisTransform.position.x <= -14))
+				{
+					float num4 = thisTransform.position.x - (float)1;
+					Vector3 position3 = thisTransform.position;
+					float x = (position3.x = num4);
+					Vector3 vector3 = (thisTransform.position = position3);
+				}
+			}
+			else if (num == 4 && !(thisTransform.position.x >= 14))
+			{
+				float num5 = thisTransform.position.x + (float)1;
+				Vector3 position4 = thisTransform.position;
+				float x2 = (position4.x = num5);
+				Vector3 vector4 = (thisTransform.position = position4);
+			}
+			stepCount++;
+		}
+	}
+}
