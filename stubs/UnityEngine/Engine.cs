@@ -65,7 +65,7 @@ namespace UnityEngine
 
 		// The level asked for last in this frame, which the host loads after it.
 		public static string levelToLoad { get; internal set; }
-		public static bool quitRequested { get; internal set; }
+		public static bool quitRequested;
 
 		public static string persistentDataPath
 		{
