@@ -143,7 +143,7 @@ public class AutoRunnerBot : MonoBehaviour
 				speed = 0.5f * dtme;
 			}
 		}
-		else if (Physics.Raycast(botpos, forward, 15) || Physics.Raycast(botposleft, forward, 15) || Physics.Raycast(botposright, forward, 15))
+		else if ((Physics.Raycast(botpos, forward, 15) || Physics.Raycast(botposleft, forward, 15) || Physics.Raycast(botposright, forward, 15)) && !(Physics.Raycast(botpos, forward, 5) || Physics.Raycast(botposleft, forward, 5) || Physics.Raycast(botposright, forward, 5)))
 		{
 			speed = 0.5f * dtme;
 		}

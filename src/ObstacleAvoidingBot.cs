@@ -117,9 +117,8 @@ public class ObstacleAvoidingBot : MonoBehaviour
 		}
 		else
 		{
-			// Within 10 units speed is only cut to 0.5, and the return means the 1-unit stop check
-			// below is never reached when this branch runs.
-			if (Physics.Raycast(transform.position, forward, 10))
+			// Within 10 units speed is cut to 0.5; within 1 unit the check below stops the bot.
+			if (Physics.Raycast(transform.position, forward, 10) && !Physics.Raycast(transform.position, forward, 1))
 			{
 				speed = 0.5f;
 				return;

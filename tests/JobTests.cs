@@ -427,7 +427,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void The_avoider_goes_right_or_slows_when_blocked()
+	public void The_avoider_goes_right_or_slows_when_blocked_and_stops_at_the_obstacle()
 	{
 		// The runner beside it blocks the left.
 		Host.Load("Level1");
@@ -442,10 +442,14 @@ public class JobTests
 			Assert.Equal(0, At("avoider").position.x);
 			Assert.Equal(0.5, Script<ObstacleAvoidingBot>("avoider").speed);
 		}
+		// Within 1 of the obstacle it stops.
+		Play(20);
+		Assert.Equal(-18.2f, At("avoider").position.z, 0.001f);
+		Assert.Equal(0, Script<ObstacleAvoidingBot>("avoider").speed);
 	}
 
 	[Fact]
-	public void The_auto_runner_crawls_near_an_obstacle_then_climbs_back_to_its_speed()
+	public void The_auto_runner_crawls_near_an_obstacle_stops_within_5_and_climbs_back_to_its_speed()
 	{
 		Host.Load("Level1");
 		Play(1);
@@ -456,5 +460,9 @@ public class JobTests
 		Assert.Equal(0.11, runner.speed, 0.000001);
 		Play(250);
 		Assert.InRange(runner.speed, 20, 20.1);
+		// The probe at x - 2 meets the obstacle 3 ahead.
+		Put("runner", 2.5f, 0, -16);
+		Play(1);
+		Assert.Equal(0, runner.speed);
 	}
 }
