@@ -66,8 +66,8 @@ public class AutoRunnerBot : MonoBehaviour
 		// Moves at speed units per second; at speed 30 and a 0.02 s frame it advances 0.6 units.
 		double num = pos - speed * dtme;
 		Vector3 position = thisTransform.position;
-		float num2 = ((position.z = (float)num));
-		Vector3 vector = (thisTransform.position = position);
+		position.z = (float)num;
+		thisTransform.position = position;
 		// Respawns only once the runner is more than 20 units past the player in the direction of
 		// travel, i.e. fully behind the player.
 		if (!(Mathf.Abs(pos - plpos) <= 20f) && !(plpos >= pos))
@@ -75,8 +75,8 @@ public class AutoRunnerBot : MonoBehaviour
 			// Jumps botspawn units further ahead; botspawn is set in the Inspector.
 			float num3 = pos - (float)botspawn;
 			Vector3 position2 = thisTransform.position;
-			float z = (position2.z = num3);
-			Vector3 vector2 = (thisTransform.position = position2);
+			position2.z = num3;
+			thisTransform.position = position2;
 			// Range(0, 3) with int arguments excludes 3, so lane is always 0, 1 or 2 and the
 			// default case is never reached.
 			lane = Mathf.FloorToInt(UnityEngine.Random.Range(0, 3));
@@ -85,27 +85,27 @@ public class AutoRunnerBot : MonoBehaviour
 			case 0:
 				int num4 = 0;
 				Vector3 position5 = thisTransform.position;
-				float x = (position5.x = num4);
-				Vector3 vector5 = (thisTransform.position = position5);
+				position5.x = num4;
+				thisTransform.position = position5;
 				break;
 			case 1:
 				int num6 = 12;
 				Vector3 position7 = thisTransform.position;
-				float x2 = (position7.x = num6);
-				Vector3 vector7 = (thisTransform.position = position7);
+				position7.x = num6;
+				thisTransform.position = position7;
 				break;
 			case 2:
 				int num8 = -10;
 				Vector3 position9 = thisTransform.position;
-				float x3 = (position9.x = num8);
-				Vector3 vector9 = (thisTransform.position = position9);
+				position9.x = num8;
+				thisTransform.position = position9;
 				break;
 			default:
 			{
 				int num5 = 0;
 				Vector3 position6 = thisTransform.position;
-				float x4 = (position6.x = num5);
-				Vector3 vector6 = (thisTransform.position = position6);
+				position6.x = num5;
+				thisTransform.position = position6;
 				break;
 			}
 			}
@@ -122,8 +122,8 @@ public class AutoRunnerBot : MonoBehaviour
 				{
 					double num9 = botpos.x + 0.1f * dtme;
 					Vector3 position8 = thisTransform.position;
-					float x5 = (position8.x = (float)num9);
-					Vector3 vector8 = (thisTransform.position = position8);
+					position8.x = (float)num9;
+					thisTransform.position = position8;
 				}
 			}
 			else if (!Physics.Raycast(botpos, right, 15))
@@ -132,8 +132,8 @@ public class AutoRunnerBot : MonoBehaviour
 				{
 					double num10 = botpos.x - 0.1f * dtme;
 					Vector3 position10 = thisTransform.position;
-					float x6 = (position10.x = (float)num10);
-					Vector3 vector10 = (thisTransform.position = position10);
+					position10.x = (float)num10;
+					thisTransform.position = position10;
 				}
 			}
 			else

@@ -44,15 +44,15 @@ public class ObstacleAvoidingBot : MonoBehaviour
 		plpos = moveforward.pos;
 		double num = pos - speed;
 		Vector3 position = thisTransform.position;
-		float num2 = ((position.z = (float)num));
-		Vector3 vector = (thisTransform.position = position);
+		position.z = (float)num;
+		thisTransform.position = position;
 		// Respawns once the bot is more than 20 units past the player toward negative z.
 		if (!(Mathf.Abs(pos - plpos) <= 20f) && !(plpos >= pos))
 		{
 			float num3 = pos - 150f;
 			Vector3 position2 = thisTransform.position;
-			float z = (position2.z = num3);
-			Vector3 vector2 = (thisTransform.position = position2);
+			position2.z = num3;
+			thisTransform.position = position2;
 			// Int Range excludes 3, so only cases 0 to 2 occur.
 			lane = Mathf.FloorToInt(UnityEngine.Random.Range(0, 3));
 			switch (lane)
@@ -60,27 +60,27 @@ public class ObstacleAvoidingBot : MonoBehaviour
 			case 0:
 				int num4 = 0;
 				Vector3 position5 = thisTransform.position;
-				float x = (position5.x = num4);
-				Vector3 vector5 = (thisTransform.position = position5);
+				position5.x = num4;
+				thisTransform.position = position5;
 				break;
 			case 1:
 				int num6 = 12;
 				Vector3 position7 = thisTransform.position;
-				float x2 = (position7.x = num6);
-				Vector3 vector7 = (thisTransform.position = position7);
+				position7.x = num6;
+				thisTransform.position = position7;
 				break;
 			case 2:
 				int num8 = -10;
 				Vector3 position9 = thisTransform.position;
-				float x3 = (position9.x = num8);
-				Vector3 vector9 = (thisTransform.position = position9);
+				position9.x = num8;
+				thisTransform.position = position9;
 				break;
 			default:
 			{
 				int num5 = 0;
 				Vector3 position6 = thisTransform.position;
-				float x4 = (position6.x = num5);
-				Vector3 vector6 = (thisTransform.position = position6);
+				position6.x = num5;
+				thisTransform.position = position6;
 				break;
 			}
 			}
@@ -95,8 +95,8 @@ public class ObstacleAvoidingBot : MonoBehaviour
 				{
 					float num9 = thisTransform.position.x + 1f;
 					Vector3 position8 = thisTransform.position;
-					float x5 = (position8.x = num9);
-					Vector3 vector8 = (thisTransform.position = position8);
+					position8.x = num9;
+					thisTransform.position = position8;
 				}
 			}
 			else if (!Physics.Raycast(transform.position, right, 10))
@@ -105,8 +105,8 @@ public class ObstacleAvoidingBot : MonoBehaviour
 				{
 					float num10 = thisTransform.position.x - 1f;
 					Vector3 position10 = thisTransform.position;
-					float x6 = (position10.x = num10);
-					Vector3 vector10 = (thisTransform.position = position10);
+					position10.x = num10;
+					thisTransform.position = position10;
 				}
 			}
 			else

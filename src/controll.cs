@@ -33,15 +33,15 @@ public class controll : MonoBehaviour
 			{
 				float num2 = thisTransform.position.z - (float)2;
 				Vector3 position = thisTransform.position;
-				float z = (position.z = num2);
-				Vector3 vector = (thisTransform.position = position);
+				position.z = num2;
+				thisTransform.position = position;
 			}
 			else if (num == 2)
 			{
 				float num3 = thisTransform.position.z + 0.5f;
 				Vector3 position2 = thisTransform.position;
-				float z2 = (position2.z = num3);
-				Vector3 vector2 = (thisTransform.position = position2);
+				position2.z = num3;
+				thisTransform.position = position2;
 			}
 			else if (num == 3)
 			{
@@ -51,16 +51,16 @@ public class controll : MonoBehaviour
 				{
 					float num4 = thisTransform.position.x - (float)1;
 					Vector3 position3 = thisTransform.position;
-					float x = (position3.x = num4);
-					Vector3 vector3 = (thisTransform.position = position3);
+					position3.x = num4;
+					thisTransform.position = position3;
 				}
 			}
 			else if (num == 4 && !(thisTransform.position.x >= 14))
 			{
 				float num5 = thisTransform.position.x + (float)1;
 				Vector3 position4 = thisTransform.position;
-				float x2 = (position4.x = num5);
-				Vector3 vector4 = (thisTransform.position = position4);
+				position4.x = num5;
+				thisTransform.position = position4;
 			}
 			stepCount++;
 		}

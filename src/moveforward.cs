@@ -48,23 +48,23 @@ public class moveforward : MonoBehaviour
 		// second squared.
 		double num = pos - speed * dtme;
 		Vector3 position = thisTransform.position;
-		float num2 = (position.z = (float)num);
-		Vector3 vector = (thisTransform.position = position);
+		position.z = (float)num;
+		thisTransform.position = position;
 		// Once a tunnel piece is 195 or more units behind, it moves 390 units ahead; two pieces of
 		// 195 leapfrog to make an endless tunnel.
 		if (Mathf.RoundToInt(tunnel50.transform.position.z - pos) >= 195)
 		{
 			float num3 = tunnel50.transform.position.z - 390f;
 			Vector3 position2 = tunnel50.transform.position;
-			float z = (position2.z = num3);
-			Vector3 vector2 = (tunnel50.transform.position = position2);
+			position2.z = num3;
+			tunnel50.transform.position = position2;
 		}
 		if (Mathf.RoundToInt(tunnel100.transform.position.z - pos) >= 195)
 		{
 			float num4 = tunnel100.transform.position.z - 390f;
 			Vector3 position3 = tunnel100.transform.position;
-			float z2 = (position3.z = num4);
-			Vector3 vector3 = (tunnel100.transform.position = position3);
+			position3.z = num4;
+			tunnel100.transform.position = position3;
 		}
 		speed += 0.001f * dtme;
 		// Shown distance is |z| / 4 rounded, so z = -400 shows 100.
