@@ -28,36 +28,35 @@ public class controll : MonoBehaviour
 		{
 			// Lane 1 moves toward negative z, lane 2 toward positive z, lanes 3 and 4 move along
 			// x; any other value moves nothing but still uses up a step.
-			int num = laneChoice;
-			if (num == 1)
+			if (laneChoice == 1)
 			{
-				float num2 = thisTransform.position.z - (float)2;
+				float num2 = thisTransform.position.z - 2;
 				Vector3 position = thisTransform.position;
 				position.z = num2;
 				thisTransform.position = position;
 			}
-			else if (num == 2)
+			else if (laneChoice == 2)
 			{
 				float num3 = thisTransform.position.z + 0.5f;
 				Vector3 position2 = thisTransform.position;
 				position2.z = num3;
 				thisTransform.position = position2;
 			}
-			else if (num == 3)
+			else if (laneChoice == 3)
 			{
 				// Stops at x = -14, the same side limit the bots use, so the object stays inside
 				// the lanes.
 				if (!(thisTransform.position.x <= -14))
 				{
-					float num4 = thisTransform.position.x - (float)1;
+					float num4 = thisTransform.position.x - 1;
 					Vector3 position3 = thisTransform.position;
 					position3.x = num4;
 					thisTransform.position = position3;
 				}
 			}
-			else if (num == 4 && !(thisTransform.position.x >= 14))
+			else if (laneChoice == 4 && !(thisTransform.position.x >= 14))
 			{
-				float num5 = thisTransform.position.x + (float)1;
+				float num5 = thisTransform.position.x + 1;
 				Vector3 position4 = thisTransform.position;
 				position4.x = num5;
 				thisTransform.position = position4;
