@@ -33,10 +33,9 @@ public class pause : MonoBehaviour
 
 	public void Update()
 	{
-		bool flag = true;
 		if (Input.GetKeyDown(KeyCode.P))
 		{
-			if (isPaused == flag)
+			if (isPaused)
 			{
 				guiTexture.texture = pauseon;
 				// timeScale 0 stops deltaTime-based motion, but the bots that move a fixed amount
@@ -58,7 +57,7 @@ public class pause : MonoBehaviour
 			// field assigned in the Inspector.
 			if (touch.phase == TouchPhase.Began && base.guiTexture.HitTest(touch.position))
 			{
-				if (isPaused == flag)
+				if (isPaused)
 				{
 					guiTexture.texture = pauseon;
 					Time.timeScale = 0;
