@@ -11,7 +11,7 @@ public class fps : MonoBehaviour
 
 	private int frames;
 
-	private float b;
+	private float framesPerSecond;
 
 	public fps()
 	{
@@ -28,7 +28,7 @@ public class fps : MonoBehaviour
 	public void OnGUI()
 	{
 		// Shows frames per second with two decimals; it reads 0 until the first interval ends.
-		GUILayout.Label(RuntimeServices.op_Addition("", b.ToString("f2")), new GUILayoutOption[0]);
+		GUILayout.Label(RuntimeServices.op_Addition("", framesPerSecond.ToString("f2")), new GUILayoutOption[0]);
 	}
 
 	public void Update()
@@ -38,7 +38,7 @@ public class fps : MonoBehaviour
 		// Recomputes every updateInterval seconds: 30 frames over 0.5 s gives 60.00.
 		if (!(num <= lastInterval + updateInterval))
 		{
-			b = (float)((double)frames / (num - lastInterval));
+			framesPerSecond = (float)(frames / (num - lastInterval));
 			frames = 0;
 			lastInterval = num;
 		}
