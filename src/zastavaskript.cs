@@ -19,9 +19,9 @@ public class zastavaskript : MonoBehaviour {
 		{
 			
 			// This moves 0.5 units toward -z each frame, so the speed depends on frame rate.
-			float newX = thisTransform.position.z - 0.5f;
+			float newZ = thisTransform.position.z - 0.5f;
 			Vector3 temp = thisTransform.position;
-			temp.z = newX;
+			temp.z = newZ;
 			thisTransform.position = temp;
 		}
 		
