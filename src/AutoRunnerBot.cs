@@ -73,7 +73,7 @@ public class AutoRunnerBot : MonoBehaviour
 		if (!(Mathf.Abs(pos - plpos) <= 20f) && !(plpos >= pos))
 		{
 			// Jumps botspawn units further ahead; botspawn is set in the Inspector.
-			float num3 = pos - (float)botspawn;
+			float num3 = pos - botspawn;
 			Vector3 position2 = thisTransform.position;
 			position2.z = num3;
 			thisTransform.position = position2;
@@ -161,8 +161,7 @@ public class AutoRunnerBot : MonoBehaviour
 				// this method.
 				return;
 			}
-			double num13 = 0 * dtme;
-			speed = num13;
+			speed = 0;
 		}
 	}
 }
